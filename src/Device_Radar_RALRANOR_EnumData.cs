@@ -32,6 +32,12 @@ namespace SecureRadar
     {
         Inside = 0,// 防区内
         Outside = 1,// 防区外
+        PROTECTION = 0,// 防区
+        SHIELDING = 1,// 屏蔽区
+        IN_TRUSION = 0,// 入侵报警
+        TAMPER = 1,// 不报警
+        banned = 0,// 清除报警防区
+        clear = 1,// 清除屏蔽区
     }
     /// <summary>
     /// Values are sparse, so an int cast to OUTMODE may not match any member. Compare with members

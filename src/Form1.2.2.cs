@@ -2,13 +2,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using DevExpress.XtraBars.Ribbon;
 
-using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid;
 using DevExpress.XtraBars;
 using System.Drawing.Drawing2D;
-using DevExpress.XtraGrid.Views.Layout;
-using DevExpress.Data.Linq;
 
 using Newtonsoft.Json;
 

@@ -7,14 +7,12 @@ using System.Threading;
 using System.Drawing;
 using SecureRadar.BLL.PlayBack;
 using DevExpress.XtraSplashScreen;
-using DevExpress.Utils.Drawing;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Repository;
-using DevExpress.XtraGrid.Views.BandedGrid;
 using RALRANOR1_10LRadarATE;
 using SecureRadar.BLL.Authority;
 using DevExpress.XtraBars.Ribbon;
@@ -684,6 +682,7 @@ namespace SecureRadar
             comm.ATarget = this.polar.Targets;
             comm.UpdateDataEvent += this.UpdateTarget;
             OpenFileDialog openFileDialog = new OpenFileDialog();
+            openFileDialog.InitialDirectory = CommInterface.DataFolder;
             if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
                 // Plain data replay sends every 100 ms; the CFAR replay below uses 1 ms.
@@ -701,6 +700,7 @@ namespace SecureRadar
             bulkDataComm.UpdateDataEvent += this.UpdateTarget;
             bulkDataComm.CFAR_UpdateDataEvent += this.UpdateTarget_CFAR;
             OpenFileDialog openFileDialog = new OpenFileDialog();
+            openFileDialog.InitialDirectory = CommInterface.DataFolder;
             if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
                 this.myBLL_PlayBack.sendInterval = 1;

@@ -7,11 +7,8 @@ using System.Windows.Forms;
 using System.Data;
 using System.Drawing;
 
-using DevExpress.LookAndFeel;
-using DevExpress.Skins;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
-using DevExpress.UserSkins;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraSplashScreen;
@@ -21,12 +18,17 @@ using System.IO.Ports;
 using System.Drawing.Imaging;
 
 using System.Net.Sockets;
+using System.Net;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
+using SecureRadar.BLL.Authority;
+using SecureRadar.BLL.PlayBack;
+using DevExpress.XtraGrid.Columns;
 
 
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraBars.Docking;
 using Newtonsoft.Json;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 
 
@@ -34,6 +36,525 @@ namespace SecureRadar
 {
     public partial class Form1 : RibbonForm
     {
+        private const int DELAY = 1000;//等待窗口停留时间（毫秒）
+        private static readonly string ZoneFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AlarmZone.dat");
+        private static readonly string LayoutFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "RadarZoneInfo.json");
+
+        private RadarZone polar;
+        private List<AlarmZone> lstAZ = new List<AlarmZone>();
+        private AlarmZone drawingZone;//正在绘制的防区
+        private Point mouseStart;
+        private double rotateStart;
+        private Point centerStart;
+        private float rotateAtStart;
+
+        private CommInterface iComm;
+        private NetComm netComm;
+        private NetComm netComm2;
+        private UdpClient udpClient;
+        private SerialPort serialPort;
+        private DataTable dtTargets;
+
+        private HikCamera hc;
+        private Dictionary<int, Position> alarmTargets = new Dictionary<int, Position>();
+        private List<int> alarmTargetsPorityQueue = new List<int>();
+        private volatile bool isAlarming;
+        private Position lock_target = new Position(0, 0);
+        private bool isFollow = true;
+        private double max_distance;
+        private double L;
+        private TraceStrategy tracestrategy;
+        private double theta;
+        private double _last_angle;
+        private double _follow_angle;
+        private double _zero_offset;
+        private int FocusTargetIndex;
+
+        private BLL_authority myBLL_authority = new BLL_authority();
+        private BLL_PlayBack myBLL_PlayBack = new BLL_PlayBack();
+
+        public Form1()
+        {
+            InitializeComponent();
+
+            polar = new RadarZone(60, 120, pb_radar.Width, pb_radar.Height);
+            if (File.Exists(LayoutFile))
+            {
+                RadarZoneInfo info = JsonConvert.DeserializeObject<RadarZoneInfo>(File.ReadAllText(LayoutFile));
+                polar.Center = new Point(info.center_x, info.center_y);
+                polar.Rotate = info.rotate;
+                polar.Length = info.length;
+                polar.Angle = info.Angle;
+                polar.Range = info.scale;
+            }
+            polar.Update(pb_radar.Width, pb_radar.Height);
+            for (int i = 0; i < polar.Targets.Length; i++)
+            {
+                polar.Targets[i] = new Target(polar);
+                polar.Targets[i].TarColor = i % 12;
+            }
+            LoadAlarmZone();
+            UpdateRadarSlip(lstAZ);
+
+            dtTargets = new DataTable();
+            dtTargets.Columns.Add("number", typeof(int));
+            foreach (string name in new string[] { "distance", "angle", "lng", "lat", "speed", "power", "sn", "RCS", "frames", "state", "areaID", "bodyLen", "altitude" })
+            {
+                dtTargets.Columns.Add(name);
+            }
+            gridControl1.DataSource = dtTargets;
+
+            max_distance = Properties.Settings.Default.max_distance;
+            L = Properties.Settings.Default.followThreshold;
+            tracestrategy = (TraceStrategy)Properties.Settings.Default.followMethod;
+            _zero_offset = Properties.Settings.Default.cameraZero;
+            barCheckAreaTracking.Checked = Properties.Settings.Default.isAearTracking;
+            barCheck_elim_t_outZone.Checked = Properties.Settings.Default.isElim_T_outZone;
+
+            comboBox2.SelectedIndexChanged -= ComboBox2_SelectedIndexChanged;
+            comboBox2.SelectedIndex = Properties.Settings.Default.l_name;
+            comboBox2.SelectedIndexChanged += ComboBox2_SelectedIndexChanged;
+
+            // 专业模式才显示的内容
+            myBLL_authority.AddControl(ribbonPage_RadarSet, BLL.Authority.PermissionLevel.专业模式);
+            myBLL_authority.AddControl(ribbonPageGroup_Play, BLL.Authority.PermissionLevel.专业模式);
+            myBLL_authority.AddControl(dockPanel_OriginalData, BLL.Authority.PermissionLevel.专业模式);
+            foreach (GridColumn column in new GridColumn[] { gridColumn51, gridColumn52, gridColumn53, gridColumn54, gridColumn55, gridColumn57 })
+            {
+                myBLL_authority.AddControl(column, BLL.Authority.PermissionLevel.专业模式);
+            }
+
+            Thread beep = new Thread(() =>
+            {
+                while (true)
+                {
+                    if (AlarmSound.isAlarmTarget && isAlarming)
+                    {
+                        AlarmSound.Beep(800, 300);
+                    }
+                    Thread.Sleep(200);
+                }
+            });
+            beep.IsBackground = true;
+            beep.Start();
+            timer4.Start();
+        }
+
+        /// <summary>
+        /// The authority is applied once the controls have their handles (BLL_authority invokes on
+        /// them), and the default layout once the view has its size.
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            myBLL_authority.UpdateShowControl();
+            if (!File.Exists(LayoutFile))
+            {
+                // Without a saved layout the radar sits at the bottom middle of the laid-out view.
+                polar.Center = new Point(pb_radar.Width / 2, pb_radar.Height - 20);
+                polar.Length = pb_radar.Height - 40;
+                UpdateRadarView();
+            }
+        }
+
+        private void UpdateInfo(string msg)
+        {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new Action<string>(UpdateInfo), msg);
+                return;
+            }
+            barStaticInfo.Caption = msg;
+        }
+
+        private void UpdateRecieve(ulong bytes, int frames, double vel)
+        {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new UpdateReceive(UpdateRecieve), bytes, frames, vel);
+                return;
+            }
+            barStaticReceive.Caption = string.Format("字节:{0} 帧:{1} 速率:{2:F0}", bytes, frames, vel);
+        }
+
+        /// <summary>
+        /// 更新目标：重绘雷达图、目标列表与告警目标
+        /// </summary>
+        private void UpdateTarget(FrameContent[] frame)
+        {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new UpdateData(UpdateTarget), new object[] { frame });
+                return;
+            }
+            dtTargets.Rows.Clear();
+            foreach (FrameContent fc in frame)
+            {
+                dtTargets.Rows.Add(fc.number, fc.distance.ToString("F1"), fc.angle.ToString("F1"), fc.lng, fc.lat, fc.speed.ToString("F1"), fc.power, fc.sn,
+                    fc.RCS, fc.frames, fc.state, fc.areaID, fc.bodyLen, fc.altitude);
+            }
+            UpdateAlarmTargets();
+            pb_radar.Invalidate();
+        }
+
+        private void UpdateTarget_CFAR(FrameContent[] frame)
+        {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new UpdateData(UpdateTarget_CFAR), new object[] { frame });
+                return;
+            }
+            pb_radar.Invalidate();
+        }
+
+        /// <summary>
+        /// 进入使能的防区（非屏蔽区）的目标为告警目标
+        /// </summary>
+        private void UpdateAlarmTargets()
+        {
+            foreach (AlarmZone az in lstAZ)
+            {
+                az.alarmDes = "";
+            }
+            foreach (Position p in alarmTargets.Values)
+            {
+                p.isAlarm = false;
+            }
+            bool alarming = false;
+            foreach (Target t in polar.Targets)
+            {
+                bool inside = false;
+                foreach (AlarmZone az in lstAZ)
+                {
+                    if (t.Number != 0 && az.IsEnable && az.IsAlarm && az.Contain(t.CPos))
+                    {
+                        inside = true;
+                        az.alarmDes += string.Format("目标{0}入侵防区{1} ", t.Number, az.Number);
+                    }
+                }
+                if (inside)
+                {
+                    Position p = new Position(t.CPos2.Distance, t.CPos2.Angle);
+                    p.isAlarm = true;
+                    alarmTargets[t.Number] = p;
+                    if (!alarmTargetsPorityQueue.Contains(t.Number))
+                    {
+                        alarmTargetsPorityQueue.Add(t.Number);
+                    }
+                    alarming = true;
+                }
+            }
+            isAlarming = alarming;
+        }
+
+        private void SaveAlarmZone()
+        {
+            SaveAlarmZone(lstAZ);
+        }
+
+        /// <summary>
+        /// 保存防区：每个防区的点迹（含编号、使能、模式）
+        /// </summary>
+        private void SaveAlarmZone(List<AlarmZone> list)
+        {
+            List<DA_Point[]> zones = list.Select(z => z.ZoneList2.ToArray()).ToList();
+            using (FileStream fs = new FileStream(ZoneFile, FileMode.Create))
+            {
+                new BinaryFormatter().Serialize(fs, zones);
+            }
+        }
+
+        private void LoadAlarmZone()
+        {
+            if (!File.Exists(ZoneFile))
+            {
+                return;
+            }
+            using (FileStream fs = new FileStream(ZoneFile, FileMode.Open))
+            {
+                foreach (DA_Point[] points in (List<DA_Point[]>)new BinaryFormatter().Deserialize(fs))
+                {
+                    if (points.Length == 0)
+                    {
+                        continue;
+                    }
+                    AlarmZone az = new AlarmZone(polar);
+                    az.Number = points[0].number;
+                    az.Add(points);
+                    az.IsEnable = points[0].enable;
+                    az.IsAlarm = points[0].mode == DEFENCE_AlARM.IN_TRUSION;
+                    lstAZ.Add(az);
+                }
+            }
+        }
+
+        private void SaveRadarZoneInfo()
+        {
+            RadarZoneInfo info = new RadarZoneInfo();
+            info.center_x = polar.Center.X;
+            info.center_y = polar.Center.Y;
+            info.rotate = polar.Rotate;
+            info.length = polar.Length;
+            info.Angle = (int)polar.Angle;
+            info.x_rot = polar.Center.X - pb_radar.Width / 2;
+            info.y_rot = polar.Center.Y - (pb_radar.Height - 20);
+            info.scale = polar.Range;
+            File.WriteAllText(LayoutFile, JsonConvert.SerializeObject(info));
+        }
+
+        /// <summary>
+        /// 坐标系变化后重新计算目标航迹和防区位置
+        /// </summary>
+        private void UpdateRadarView()
+        {
+            polar.Update(pb_radar.Width, pb_radar.Height);
+            foreach (AlarmZone az in lstAZ)
+            {
+                if (az.Zone != null)
+                {
+                    az.Update();
+                }
+            }
+            pb_radar.Invalidate();
+        }
+
+        private void pb_radar_Paint(object sender, PaintEventArgs e)
+        {
+            e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+            foreach (AlarmZone az in lstAZ)
+            {
+                az.Draw(e.Graphics);
+            }
+            if (drawingZone != null)
+            {
+                drawingZone.Draw(e.Graphics);
+            }
+            polar.Draw(e.Graphics);
+        }
+
+        private void pb_radar_Resize(object sender, EventArgs e)
+        {
+            if (polar != null)
+            {
+                UpdateRadarView();
+            }
+        }
+
+        private void pb_radar_MouseDown(object sender, MouseEventArgs e)
+        {
+            if (barCheck_DrawZone.Checked)
+            {
+                if (e.Button == MouseButtons.Right)
+                {
+                    StopDrawZone();
+                    return;
+                }
+                if (drawingZone == null)
+                {
+                    drawingZone = new AlarmZone(polar);
+                    drawingZone.Number = Enumerable.Range(1, 8).FirstOrDefault(n => !lstAZ.Any(z => z.Number == n));
+                    drawingZone.Start();
+                }
+                drawingZone.Add(e.Location);
+                drawingZone.End = e.Location;
+                pb_radar.Invalidate();
+                return;
+            }
+            mouseStart = e.Location;
+            centerStart = polar.Center;
+            rotateAtStart = polar.Rotate;
+            if (e.Button == MouseButtons.Right)
+            {
+                polar.CoverToAngle(e.Location, out rotateStart);
+                polar.IsStartRotate = true;
+                return;
+            }
+            AlarmZone selected = lstAZ.FirstOrDefault(z => z.Contain(e.Location));
+            foreach (AlarmZone az in lstAZ)
+            {
+                az.IsSelected = az == selected;
+            }
+            if (selected != null)
+            {
+                JudgeRowsColorEvent();
+            }
+            else
+            {
+                polar.IsStartMove = true;
+            }
+            pb_radar.Invalidate();
+        }
+
+        private void pb_radar_MouseMove(object sender, MouseEventArgs e)
+        {
+            if (drawingZone != null)
+            {
+                drawingZone.End = e.Location;
+                pb_radar.Invalidate();
+            }
+            else if (polar.IsStartMove)
+            {
+                polar.Center = new Point(centerStart.X + e.X - mouseStart.X, centerStart.Y + e.Y - mouseStart.Y);
+                UpdateRadarView();
+            }
+            else if (polar.IsStartRotate)
+            {
+                double angle;
+                polar.CoverToAngle(e.Location, out angle);
+                polar.Rotate = rotateAtStart + (float)(angle - rotateStart);
+                UpdateRadarView();
+            }
+        }
+
+        private void pb_radar_MouseUp(object sender, MouseEventArgs e)
+        {
+            if (polar.IsStartMove || polar.IsStartRotate)
+            {
+                polar.IsStartMove = false;
+                polar.IsStartRotate = false;
+                SaveRadarZoneInfo();
+            }
+        }
+
+        private void pb_radar_MouseDoubleClick(object sender, MouseEventArgs e)
+        {
+            if (drawingZone != null)
+            {
+                StopDrawZone();
+            }
+        }
+
+        private void pb_radar_MouseWheel(object sender, MouseEventArgs e)
+        {
+            polar.Range = e.Delta > 0 ? polar.Range * 0.8f : polar.Range * 1.25f;
+            UpdateRadarView();
+            SaveRadarZoneInfo();
+        }
+
+        /// <summary>
+        /// 结束绘制防区：至少三个点的防区加入防区列表并保存
+        /// </summary>
+        private void StopDrawZone()
+        {
+            if (drawingZone != null && drawingZone.ZoneList.Count >= 3)
+            {
+                drawingZone.Stop();
+                lstAZ.Add(drawingZone);
+                UpdateRadarSlip(lstAZ);
+                SaveAlarmZone();
+            }
+            drawingZone = null;
+            barCheck_DrawZone.Checked = false;
+            pb_radar.Invalidate();
+        }
+
+        private void barCheck_DrawZone_CheckedChanged(object sender, ItemClickEventArgs e)
+        {
+            if (!barCheck_DrawZone.Checked && drawingZone != null)
+            {
+                StopDrawZone();
+            }
+        }
+
+        private void BarButtonItem_ClearZones_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            ClearRadarDefenceInfo();
+        }
+
+        private void BarButtonItem_SnapShot_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SnapShot");
+            Directory.CreateDirectory(folder);
+            string file = Path.Combine(folder, DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".png");
+            HKTakeSnapShot(file);
+            UpdateInfo("抓图已保存：" + file);
+        }
+
+        /// <summary>
+        /// 网络连接雷达
+        /// </summary>
+        private void BarButtonItem_Connect_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            if (iComm != null)
+            {
+                return;
+            }
+            try
+            {
+                udpClient = new UdpClient(new IPEndPoint(IPAddress.Parse(Properties.Settings.Default.Local_IP), Properties.Settings.Default.Local_Port));
+            }
+            catch (Exception ex)
+            {
+                XtraMessageBox.Show(ex.Message, "错误");
+                return;
+            }
+            netComm = new NetComm(udpClient, Properties.Settings.Default.Radar_IP, Properties.Settings.Default.Radar_Port);
+            StartLink(netComm);
+        }
+
+        /// <summary>
+        /// 串口连接雷达
+        /// </summary>
+        private void BarButtonItem_SerialConnect_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            if (iComm != null)
+            {
+                return;
+            }
+            serialPort = new SerialPort(Properties.Settings.Default.Serial_Port);
+            try
+            {
+                serialPort.Open();
+            }
+            catch (Exception ex)
+            {
+                serialPort = null;
+                XtraMessageBox.Show(ex.Message, "错误");
+                return;
+            }
+            StartLink(new SerialComm(serialPort));
+        }
+
+        private void StartLink(CommInterface comm)
+        {
+            comm.ATarget = polar.Targets;
+            comm.IsValidAlarmZone = Properties.Settings.Default.isElim_T_outZone;
+            comm.UpdateDataEvent += UpdateTarget;
+            comm.UpdateReceiveEvent += UpdateRecieve;
+            // The receive thread hands on without waiting, so a command waiting for its reply on
+            // the UI thread never blocks the receive path.
+            comm.OriginalDataEvent += data => BeginInvoke(new Action(() => UpdateOriginalData(data)));
+            comm.LockTargetAngleEvent += angle => BeginInvoke(new Action(() => UpdatePTZInfo(angle)));
+            iComm = comm;
+            comm.AutoConnection();
+            Timer_Connected.Start();
+            Timer_Connected_Tick(Timer_Connected, EventArgs.Empty);
+        }
+
+        private void BarButtonItem_Disconnect_ItemClick(object sender, ItemClickEventArgs e)
+        {
+            if (iComm == null)
+            {
+                return;
+            }
+            Timer_Connected.Stop();
+            iComm.DisConnection();
+            if (udpClient != null)
+            {
+                udpClient.Close();
+            }
+            if (serialPort != null)
+            {
+                serialPort.Close();
+            }
+            iComm = null;
+            netComm = null;
+            udpClient = null;
+            serialPort = null;
+            barStaticDevice.Caption = "Status:Disconnected";
+            stb_RadarVersion.Caption = "Radar Version: N/A";
+        }
+
         /// <summary>
         /// Captures whatever is drawn on screen over the camera box at that moment, so any window
         /// covering it ends up in the saved image. Invoke runs the capture on the UI thread,
@@ -72,6 +593,7 @@ namespace SecureRadar
             // The camera renders into the pb_camera window handle, so that control has to exist
             // before this runs.
             hc = new HikCamera(pb_camera.Handle);
+            hc.OutInfo += UpdateInfo;
             CameraConfig config = new CameraConfig();
             config.ip = Properties.Settings.Default.HKCamara_IP;
             config.port = Convert.ToInt32(Properties.Settings.Default.HKCamara_Port);
