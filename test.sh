@@ -7,8 +7,15 @@ out=tests/bin/Debug/net48
 cp src/bin/Debug/net48/libbeep.so "$out/"
 packages=$(dotnet nuget locals global-packages --list | sed 's/^global-packages: //')
 runner="$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+# Xvfb writes its display number once it is ready for clients.
+rm -f "$out/display"
+Xvfb -displayfd 3 -screen 0 1400x900x24 -nolisten tcp 3>"$out/display" &
+xvfb=$!
+trap 'kill $xvfb' EXIT
+for _ in $(seq 100); do [ -s "$out/display" ] && break; sleep 0.1; done
+export DISPLAY=":$(cat "$out/display")"
 set +e
-xvfb-run -a -s "-screen 0 1400x900x24" mono "$runner" "$out/SecureRadar.Tests.dll" -parallel none -noshadow | tee "$out/test.log"
+timeout 1800 mono "$runner" "$out/SecureRadar.Tests.dll" -parallel none -noshadow "$@" | tee "$out/test.log"
 status=${PIPESTATUS[0]}
 set -e
 # The runner's summary as one plain closing line.

@@ -215,6 +215,10 @@ namespace SecureRadar
                 _dp.distance = d;
                 _dp.angle = a;
                 _dp.number = Number;
+                // The point carries the zone's state, as the setters push it, so a saved zone
+                // loads back enabled and in its mode.
+                _dp.enable = _isEnable;
+                _dp.mode = (_isAlarm) ? DEFENCE_AlARM.IN_TRUSION : DEFENCE_AlARM.TAMPER;
                 lstZone2.Add(_dp);
                 vetex = new Point[lstZone.Count + 1];
                 lstZone.CopyTo(vetex, 0);

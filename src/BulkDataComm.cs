@@ -1,12 +1,13 @@
 using SecureRadar;
+using SecureRadar.BLL.PlayBack;
 
 namespace MultiLaneVelocity
 {
     /// <summary>
-    /// A CommInterface with no transport, like PureComm, for replaying recorded data with CFAR points:
+    /// A PureComm for replaying recorded data with CFAR points:
     /// type 5 frames and the CFAR part of type 37/38 frames fill Cfar_aTarget (slot = point number - 1).
     /// </summary>
-    public class BulkDataComm : CommInterface
+    class BulkDataComm : PureComm
     {
         public Target[] Cfar_aTarget;
         public event UpdateData CFAR_UpdateDataEvent;
@@ -58,28 +59,6 @@ namespace MultiLaneVelocity
                 }
             }
             CFAR_UpdateDataEvent?.Invoke(points);
-        }
-
-        protected override void DataReceived()
-        {
-        }
-
-        public override void DisConnection()
-        {
-        }
-
-        public override bool AutoConnection()
-        {
-            return false;
-        }
-
-        protected override void _SendData(byte[] data, int size)
-        {
-        }
-
-        protected override int _GetDataSize()
-        {
-            return 0;
         }
     }
 }

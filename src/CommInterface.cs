@@ -80,7 +80,6 @@ namespace SecureRadar
 
         private readonly object commandLock = new object();
         private readonly AutoResetEvent replyEvent = new AutoResetEvent(false);
-        private bool inCommand;
         private uint commandNumber;
         private int waitCode = -1;
         private int replyState;
@@ -372,73 +371,34 @@ namespace SecureRadar
         {
             lock (commandLock)
             {
-                // A command started from a message pumped while this thread waits is refused.
-                if (inCommand)
+                int length = 15 + payload.Length;
+                uint number;
+                lock (replyEvent)
                 {
-                    return null;
+                    number = ++commandNumber;
+                    waitCode = code;
+                    replyEvent.Reset();
                 }
-                inCommand = true;
-                try
+                byte[] frame = Pack(w =>
                 {
-                    int length = 15 + payload.Length;
-                    uint number;
-                    lock (replyEvent)
-                    {
-                        number = ++commandNumber;
-                        waitCode = code;
-                        replyEvent.Reset();
-                    }
-                    byte[] frame = Pack(w =>
-                    {
-                        w.Write(head);
-                        w.Write(length);
-                        w.Write(number);
-                        w.Write((byte)6);
-                        w.Write(code);
-                        w.Write(payload);
-                        w.Write((byte)0);
-                    });
-                    frame[length - 1] = Checksum(frame, length - 1);
-                    _SendData(frame, length);
-                    bool replied = WaitReply();
-                    lock (replyEvent)
-                    {
-                        waitCode = -1;
-                    }
-                    ResponseStatus = replied;
-                    GetStateFlag = replied ? replyState : -1;
-                    return (replied && replyState == 0) ? replyPayload : null;
-                }
-                finally
+                    w.Write(head);
+                    w.Write(length);
+                    w.Write(number);
+                    w.Write((byte)6);
+                    w.Write(code);
+                    w.Write(payload);
+                    w.Write((byte)0);
+                });
+                frame[length - 1] = Checksum(frame, length - 1);
+                _SendData(frame, length);
+                bool replied = replyEvent.WaitOne(REPLYTIMEOUT);
+                lock (replyEvent)
                 {
-                    inCommand = false;
+                    waitCode = -1;
                 }
-            }
-        }
-
-        /// <summary>
-        /// On a thread with a message loop, messages are pumped while waiting, so that a receive
-        /// thread waiting in Control.Invoke can go on and deliver the reply.
-        /// </summary>
-        private bool WaitReply()
-        {
-            Stopwatch sw = Stopwatch.StartNew();
-            bool pump = Application.MessageLoop;
-            while (true)
-            {
-                int left = REPLYTIMEOUT - (int)sw.ElapsedMilliseconds;
-                if (left <= 0)
-                {
-                    return false;
-                }
-                if (replyEvent.WaitOne(pump ? Math.Min(left, 10) : left))
-                {
-                    return true;
-                }
-                if (pump)
-                {
-                    Application.DoEvents();
-                }
+                ResponseStatus = replied;
+                GetStateFlag = replied ? replyState : -1;
+                return (replied && replyState == 0) ? replyPayload : null;
             }
         }
 

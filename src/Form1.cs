@@ -349,6 +349,11 @@ namespace SecureRadar
                     StopDrawZone();
                     return;
                 }
+                // The second press of a double click ends the zone (MouseDoubleClick) and adds no point.
+                if (e.Clicks > 1)
+                {
+                    return;
+                }
                 if (drawingZone == null)
                 {
                     drawingZone = new AlarmZone(polar);
@@ -566,15 +571,12 @@ namespace SecureRadar
             {
                 int width = pb_camera.Width;
                 int height = pb_camera.Height;
+                // CopyFromScreen takes screen coordinates: the camera box's own corner on screen.
                 Point formPoint_camera = pb_camera.PointToScreen(new Point(0, 0));
-                // This converts to coordinates relative to the form, and the result is passed to
-                // CopyFromScreen unchanged.
-                Point gClientPoint_camera = this.PointToClient(formPoint_camera);//转换成相对窗体的坐标  
                 Bitmap bitmap = new Bitmap(width, height);
                 Graphics g = Graphics.FromImage(bitmap);
-                // The source point is moved 10 pixels down. The copied region is exactly the same
-                // width and height as pb_camera.
-                g.CopyFromScreen(new Point(gClientPoint_camera.X, gClientPoint_camera.Y + 10), new Point(0, 0), new Size(width, height));
+                // The copied region is exactly the same width and height as pb_camera.
+                g.CopyFromScreen(formPoint_camera, new Point(0, 0), new Size(width, height));
                 // The file format follows Bitmap.Save with no format argument. The bitmap itself
                 // is never disposed here, only the Graphics.
                 bitmap.Save(BMPfileName);
@@ -605,6 +607,8 @@ namespace SecureRadar
             config.speed = 4;
             if (!hc.InitCamera(config))
             {
+                // A camera that failed to start is not kept, so timer4 does not steer it.
+                hc = null;
                 MessageBox.Show("摄像头初始化失败!");
                 return;
             }
@@ -897,6 +901,12 @@ namespace SecureRadar
             if (count == 0)
             {
                 MessageBox.Show("请确保创建了至少一个区域，并用鼠标点击选中一个区域！");
+            }
+            else
+            {
+                // The dialog may change a zone's number, mode or enable: the grid and file follow.
+                UpdateRadarSlip(lstAZ);
+                SaveAlarmZone();
             }
         }
 

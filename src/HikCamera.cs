@@ -337,7 +337,7 @@ public class HikCamera : AbstractCamera
         if (!isOpen)
             return false;
 
-        float pan, tilt, pixSize;
+        double pan, tilt, pixSize;
 
         uint dwReturn = 0;
 
@@ -361,11 +361,11 @@ public class HikCamera : AbstractCamera
             CHCNetSDK.NET_DVR_PTZPOS m_struPtzSetPos = (CHCNetSDK.NET_DVR_PTZPOS)Marshal.PtrToStructure(ptrCfg, typeof(CHCNetSDK.NET_DVR_PTZPOS));
 
             // Decode example: raw 0x1234 → "1234" → 1234 → 123.4°.
-            pan = Convert.ToUInt16(Convert.ToString(m_struPtzSetPos.wPanPos, 16)) * 0.1f;
+            pan = Convert.ToUInt16(Convert.ToString(m_struPtzSetPos.wPanPos, 16)) / 10.0;
             pos.pan = pan;
-            tilt = Convert.ToUInt16(Convert.ToString(m_struPtzSetPos.wTiltPos, 16)) * 0.1f;
+            tilt = Convert.ToUInt16(Convert.ToString(m_struPtzSetPos.wTiltPos, 16)) / 10.0;
             pos.tilt = tilt;
-            pixSize = Convert.ToUInt16(Convert.ToString(m_struPtzSetPos.wZoomPos, 16)) * 0.1f;
+            pixSize = Convert.ToUInt16(Convert.ToString(m_struPtzSetPos.wZoomPos, 16)) / 10.0;
             pos.len = pixSize;
 
             Marshal.FreeHGlobal(ptrCfg);

@@ -43,11 +43,6 @@ namespace SecureRadar
 
         private void button_Write_Click(object sender, EventArgs e)
         {
-            if (iComm == null)
-            {
-                MessageBox.Show("请先连接上雷达！");
-                return;
-            }
             int n = (int)this.numericUpDown_Number.Value;
             bool enable = this.checkBox_Enable.Checked;
             alarmZone.Number = n;

@@ -83,6 +83,11 @@ namespace SecureRadar.Tests
             return Run(() =>
             {
                 string text = dlg.Text + "|" + string.Join("|", All(dlg).Select(c => c.Text));
+                // Mono's message box draws its text itself: it is in a field, not a control.
+                if (dlg.GetType().Name == "MessageBoxForm")
+                {
+                    text += "|" + Reflect.Get<string>(dlg, "msgbox_text");
+                }
                 if (act != null)
                 {
                     act(dlg);
@@ -261,6 +266,7 @@ namespace SecureRadar.Tests
     {
         public readonly int Port;
         readonly Process process;
+        readonly System.Text.StringBuilder output = new System.Text.StringBuilder();
 
         public Radar()
         {
@@ -270,8 +276,29 @@ namespace SecureRadar.Tests
                 UseShellExecute = false,
                 RedirectStandardOutput = true
             });
+            process.OutputDataReceived += (s, e) =>
+            {
+                lock (output)
+                {
+                    output.AppendLine(e.Data);
+                }
+            };
             process.BeginOutputReadLine();
             Thread.Sleep(1500);
+        }
+
+        /// <summary>
+        /// What the stand-in has printed so far: a line per command it handled.
+        /// </summary>
+        public string Output
+        {
+            get
+            {
+                lock (output)
+                {
+                    return output.ToString();
+                }
+            }
         }
 
         public static int FreePort()
