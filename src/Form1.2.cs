@@ -734,7 +734,7 @@ namespace SecureRadar
                 double lat = double.Parse(this.barEditItem_lat.EditValue.ToString());
                 double angleN = double.Parse(this.barEditItem_angleN.EditValue.ToString());
 
-                if (this.iComm.SetRadarGPS(lng, lat, angleN))
+                if (this.netComm.SetRadarGPS(lng, lat, angleN))
                 {
                     splashScreenManager1.SetWaitFormCaption("设置雷达GPS成功!");
                 }
@@ -782,7 +782,7 @@ namespace SecureRadar
                 double lat = 0;
                 double angleN = 0;
 
-                if (this.iComm.GetRadarGps(out lng, out lat, out angleN))
+                if (this.netComm.GetRadarGps(out lng, out lat, out angleN))
                 {
                     this.barEditItem_lng.EditValue = lng.ToString("F5");
                     this.barEditItem_lat.EditValue = lat.ToString("F5");
@@ -824,7 +824,7 @@ namespace SecureRadar
 
                 // Fills the longitude and latitude fields shared with the radar GPS setting;
                 // altitude shows one decimal and the heading field keeps its value.
-                if (this.iComm.GetPureGps(out lng, out lat, out alt))
+                if (this.netComm.GetPureGps(out lng, out lat, out alt))
                 {
                     this.barEditItem_lng.EditValue = lng.ToString("F5");
                     this.barEditItem_lat.EditValue = lat.ToString("F5");

@@ -24,18 +24,43 @@ namespace SecureRadar.Tests
         {
             ManualResetEvent ready = new ManualResetEvent(false);
             Control control = null;
+            Exception error = null;
             Thread thread = new Thread(() =>
             {
-                control = new Control();
-                IntPtr handle = control.Handle;
+                try
+                {
+                    control = new Control();
+                    IntPtr handle = control.Handle;
+                }
+                catch (Exception e)
+                {
+                    error = e;
+                }
                 ready.Set();
-                Application.Run();
+                if (error == null)
+                {
+                    Application.Run();
+                }
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.IsBackground = true;
             thread.Start();
             ready.WaitOne();
+            if (error != null)
+            {
+                throw error;
+            }
             invoker = control;
+            // The windows are closed and the loop ended before the test domain unloads, so that no
+            // finalizer meets a half-painted window.
+            AppDomain.CurrentDomain.DomainUnload += (s, e) => Run(() =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    f.Dispose();
+                }
+                Application.ExitThread();
+            });
         }
 
         public static T Run<T>(Func<T> f)
