@@ -116,12 +116,12 @@ namespace SecureRadar
             comboBox2.SelectedIndexChanged += ComboBox2_SelectedIndexChanged;
 
             // 专业模式才显示的内容
-            myBLL_authority.AddControl(ribbonPage_RadarSet, BLL.Authority.PermissionLevel.专业模式);
-            myBLL_authority.AddControl(ribbonPageGroup_Play, BLL.Authority.PermissionLevel.专业模式);
-            myBLL_authority.AddControl(dockPanel_OriginalData, BLL.Authority.PermissionLevel.专业模式);
+            myBLL_authority.AddControl(ribbonPage_RadarSet, PermissionLevel.专业模式);
+            myBLL_authority.AddControl(ribbonPageGroup_Play, PermissionLevel.专业模式);
+            myBLL_authority.AddControl(dockPanel_OriginalData, PermissionLevel.专业模式);
             foreach (GridColumn column in new GridColumn[] { gridColumn51, gridColumn52, gridColumn53, gridColumn54, gridColumn55, gridColumn57 })
             {
-                myBLL_authority.AddControl(column, BLL.Authority.PermissionLevel.专业模式);
+                myBLL_authority.AddControl(column, PermissionLevel.专业模式);
             }
 
             Thread beep = new Thread(() =>
