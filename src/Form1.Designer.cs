@@ -814,7 +814,6 @@ namespace SecureRadar
             this.pb_radar.MouseMove += new System.Windows.Forms.MouseEventHandler(this.pb_radar_MouseMove);
             this.pb_radar.MouseUp += new System.Windows.Forms.MouseEventHandler(this.pb_radar_MouseUp);
             this.pb_radar.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.pb_radar_MouseDoubleClick);
-            this.pb_radar.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.pb_radar_MouseWheel);
             this.pb_radar.Resize += new System.EventHandler(this.pb_radar_Resize);
             // 
             // dockPanel_Targets
@@ -1333,6 +1332,7 @@ namespace SecureRadar
             this.Ribbon = this.ribbon;
             this.StatusBar = this.ribbonStatusBar1;
             resources.ApplyResources(this, "$this");
+            this.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.pb_radar_MouseWheel);
             this.dockPanel_Targets.ResumeLayout(false);
             this.panelContainer2.ResumeLayout(false);
             this.dockPanel_RadarAlarmInfo.ResumeLayout(false);

@@ -150,7 +150,9 @@ namespace SecureRadar
             myBLL_authority.UpdateShowControl();
             if (!File.Exists(LayoutFile))
             {
-                // Without a saved layout the radar sits at the bottom middle of the laid-out view.
+                // Without a saved layout the radar sits at the bottom middle of the laid-out view:
+                // the form is laid out first, whatever panels the authority left shown.
+                PerformLayout();
                 polar.Center = new Point(pb_radar.Width / 2, pb_radar.Height - 20);
                 polar.Length = pb_radar.Height - 40;
                 UpdateRadarView();
@@ -429,8 +431,16 @@ namespace SecureRadar
             }
         }
 
+        /// <summary>
+        /// Mono sends the wheel to the focused control, which hands it on to its parents up to this
+        /// form; the view can't take the focus, so the form's wheel zooms while the mouse is over it.
+        /// </summary>
         private void pb_radar_MouseWheel(object sender, MouseEventArgs e)
         {
+            if (!pb_radar.ClientRectangle.Contains(pb_radar.PointToClient(MousePosition)))
+            {
+                return;
+            }
             polar.Range = e.Delta > 0 ? polar.Range * 0.8f : polar.Range * 1.25f;
             UpdateRadarView();
             SaveRadarZoneInfo();

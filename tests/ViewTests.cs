@@ -1,6 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Columns;
@@ -11,9 +13,9 @@ namespace SecureRadar.Tests
 {
     public class ViewTests
     {
-        static void Mouse(Form1 form, string handler, MouseButtons button, Point p, int delta = 0)
+        static void Mouse(Form1 form, string handler, MouseButtons button, Point p)
         {
-            Reflect.Call(form, handler, Reflect.Get<PictureBox>(form, "pb_radar"), new MouseEventArgs(button, 1, p.X, p.Y, delta));
+            Reflect.Call(form, handler, Reflect.Get<PictureBox>(form, "pb_radar"), new MouseEventArgs(button, 1, p.X, p.Y, 0));
         }
 
         static int[] Numbers(GridView view)
@@ -77,15 +79,32 @@ namespace SecureRadar.Tests
             Assert.True(Ui.WaitFor(() => Reflect.Get<TextBox>(form, "txb_OriginalData").Text == ""));
         }
 
+        /// <summary>
+        /// A wheel turn over the view as Mono's X11 driver delivers it: to the focused window.
+        /// </summary>
+        static void Wheel(Control view, Point p, int delta)
+        {
+            Cursor.Position = view.PointToScreen(p);
+            Assembly forms = typeof(Form).Assembly;
+            IntPtr focus = Reflect.Get<IntPtr>(forms.GetType("System.Windows.Forms.XplatUIX11"), "FocusWindow");
+            Type msg = forms.GetType("System.Windows.Forms.Msg");
+            forms.GetType("System.Windows.Forms.XplatUI").GetMethod("SendMessage", BindingFlags.Static | BindingFlags.NonPublic, null, new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null)
+                .Invoke(null, new object[] { focus, Enum.ToObject(msg, 0x020A), (IntPtr)(delta << 16), IntPtr.Zero });
+        }
+
         [Fact]
         public void DragRotateAndZoomSurviveRestart()
         {
-            Form1 form = App.Start();
+            // Professional mode shows more panels: the default layout still fits the laid-out view.
+            Form1 form = App.Start(() => BLL.Authority.BLL_authority.SetAuthority(BLL.Authority.PermissionLevel.专业模式));
             RadarZone polar = Reflect.Get<RadarZone>(form, "polar");
+            PictureBox pb = Reflect.Get<PictureBox>(form, "pb_radar");
             Point moved = Point.Empty;
             Ui.Run(() =>
             {
                 Point c = polar.Center;
+                Assert.Equal(new Point(pb.Width / 2, pb.Height - 20), c);
+                Assert.Equal(pb.Height - 40, polar.Length);
                 moved = new Point(c.X + 30, c.Y - 20);
                 Mouse(form, "pb_radar_MouseDown", MouseButtons.Left, new Point(c.X, c.Y - 50));
                 Mouse(form, "pb_radar_MouseMove", MouseButtons.Left, new Point(c.X + 30, c.Y - 70));
@@ -96,7 +115,7 @@ namespace SecureRadar.Tests
                 Mouse(form, "pb_radar_MouseMove", MouseButtons.Right, new Point(moved.X, moved.Y + 100));
                 Mouse(form, "pb_radar_MouseUp", MouseButtons.Right, new Point(moved.X, moved.Y + 100));
                 Assert.Equal(90, polar.Rotate, 3);
-                Mouse(form, "pb_radar_MouseWheel", MouseButtons.None, moved, 120);
+                Wheel(pb, moved, 120);
                 Assert.Equal(48, polar.Range, 3);
             });
             polar = Reflect.Get<RadarZone>(App.Restart(), "polar");
