@@ -22,6 +22,9 @@ namespace SecureRadar
             this.Timer_Connected = new System.Windows.Forms.Timer(this.components);
             this.repositoryItemSpinEdit1 = new DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit();
             this.repositoryItemSpinEdit2 = new DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit();
+            this.repositoryItemSpinEdit3 = new DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit();
+            this.repositoryItemSpinEdit4 = new DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit();
+            this.repositoryItemSpinEdit5 = new DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit();
             this.repositoryItemTextEdit1 = new DevExpress.XtraEditors.Repository.RepositoryItemTextEdit();
             this.repositoryItemButtonEdit1 = new DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit();
             this.repositoryItemButtonEdit2 = new DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit();
@@ -222,6 +225,37 @@ namespace SecureRadar
             0,
             0,
             -2147483648});
+            // 
+            // repositoryItemSpinEdit3
+            // 
+            this.repositoryItemSpinEdit3.DecimalPlaces = 1;
+            this.repositoryItemSpinEdit3.MaxValue = new decimal(new int[] {
+            360,
+            0,
+            0,
+            0});
+            // 
+            // repositoryItemSpinEdit4
+            // 
+            this.repositoryItemSpinEdit4.DecimalPlaces = 1;
+            this.repositoryItemSpinEdit4.MaxValue = new decimal(new int[] {
+            90,
+            0,
+            0,
+            0});
+            // 
+            // repositoryItemSpinEdit5
+            // 
+            this.repositoryItemSpinEdit5.MaxValue = new decimal(new int[] {
+            30,
+            0,
+            0,
+            0});
+            this.repositoryItemSpinEdit5.MinValue = new decimal(new int[] {
+            1,
+            0,
+            0,
+            0});
             // 
             // repositoryItemButtonEdit1
             // 
@@ -461,7 +495,7 @@ namespace SecureRadar
             // barEdit_c_panangle
             // 
             resources.ApplyResources(this.barEdit_c_panangle, "barEdit_c_panangle");
-            this.barEdit_c_panangle.Edit = this.repositoryItemTextEdit1;
+            this.barEdit_c_panangle.Edit = this.repositoryItemSpinEdit3;
             this.barEdit_c_panangle.EditValue = "0";
             // 
             // barButtonItem15
@@ -472,7 +506,7 @@ namespace SecureRadar
             // barEdit_c_Titlangle
             // 
             resources.ApplyResources(this.barEdit_c_Titlangle, "barEdit_c_Titlangle");
-            this.barEdit_c_Titlangle.Edit = this.repositoryItemTextEdit1;
+            this.barEdit_c_Titlangle.Edit = this.repositoryItemSpinEdit4;
             this.barEdit_c_Titlangle.EditValue = "0";
             // 
             // barButtonItem16
@@ -483,7 +517,7 @@ namespace SecureRadar
             // barEdit_c_zoom
             // 
             resources.ApplyResources(this.barEdit_c_zoom, "barEdit_c_zoom");
-            this.barEdit_c_zoom.Edit = this.repositoryItemTextEdit1;
+            this.barEdit_c_zoom.Edit = this.repositoryItemSpinEdit5;
             this.barEdit_c_zoom.EditValue = "1";
             // 
             // barButtonItem17
@@ -1353,6 +1387,9 @@ namespace SecureRadar
         private System.Windows.Forms.Timer Timer_Connected;
         private DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit repositoryItemSpinEdit1;
         private DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit repositoryItemSpinEdit2;
+        private DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit repositoryItemSpinEdit3;
+        private DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit repositoryItemSpinEdit4;
+        private DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit repositoryItemSpinEdit5;
         private DevExpress.XtraEditors.Repository.RepositoryItemTextEdit repositoryItemTextEdit1;
         private DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit repositoryItemButtonEdit1;
         private DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit repositoryItemButtonEdit2;

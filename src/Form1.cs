@@ -830,8 +830,8 @@ namespace SecureRadar
 
         private void barButtonItem15_ItemClick_1(object sender, ItemClickEventArgs e)
         {
-            // An empty or non-numeric editor value makes Convert throw here. The same holds for
-            // the tilt and zoom handlers below.
+            // The spin editors hold only numbers in the camera's range (zoom whole numbers), which
+            // Convert reads here and in the tilt and zoom handlers below.
             double pan_angle = Convert.ToDouble(barEdit_c_panangle.EditValue);
             hc.SetHorAngle(pan_angle);
         }

@@ -279,7 +279,8 @@ namespace DevExpress.XtraBars
             if (!syncing)
             {
                 NumericUpDown number = sender as NumericUpDown;
-                EditValue = number != null ? (object)number.Value : ((Control)sender).Text;
+                // A spin editor holds what it shows: its value to its decimal places.
+                EditValue = number != null ? (object)decimal.Round(number.Value, number.DecimalPlaces, MidpointRounding.AwayFromZero) : ((Control)sender).Text;
             }
         }
     }
