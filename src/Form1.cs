@@ -537,8 +537,15 @@ namespace SecureRadar
             comm.UpdateDataEvent += UpdateTarget;
             comm.UpdateReceiveEvent += UpdateRecieve;
             // The receive thread hands on without waiting, so a command waiting for its reply on
-            // the UI thread never blocks the receive path.
-            comm.OriginalDataEvent += data => BeginInvoke(new Action(() => UpdateOriginalData(data)));
+            // the UI thread never blocks the receive path. Raw frames go to the raw-data panel
+            // only while it is shown.
+            comm.OriginalDataEvent += data =>
+            {
+                if (dockPanel_OriginalData.Visible)
+                {
+                    BeginInvoke(new Action(() => UpdateOriginalData(data)));
+                }
+            };
             comm.LockTargetAngleEvent += angle => BeginInvoke(new Action(() => UpdatePTZInfo(angle)));
             iComm = comm;
             comm.AutoConnection();
@@ -568,6 +575,14 @@ namespace SecureRadar
             serialPort = null;
             barStaticDevice.Caption = "Status:Disconnected";
             stb_RadarVersion.Caption = "Radar Version: N/A";
+            // No target of the closed link stays: the view and grid empty after any frame still
+            // queued, and the alarm recomputed without them.
+            foreach (Target t in polar.Targets)
+            {
+                t.Number = 0;
+                t.ClearTrack();
+            }
+            BeginInvoke(new UpdateData(UpdateTarget), new object[] { new FrameContent[0] });
         }
 
         /// <summary>
@@ -1099,6 +1114,7 @@ namespace SecureRadar
                     {
                         splashScreenManager1.SetWaitFormCaption("回读失败!");
                         splashScreenManager1.SetWaitFormDescription("");
+                        splashScreenManager1.CloseWaitForm();
                         return;
                     }
                 }

@@ -293,9 +293,12 @@ namespace SecureRadar.Tests
         readonly Process process;
         readonly System.Text.StringBuilder output = new System.Text.StringBuilder();
 
-        public Radar()
+        /// <summary>
+        /// On the given port (a stopped radar started again), or on a free one.
+        /// </summary>
+        public Radar(int port = 0)
         {
-            Port = FreePort();
+            Port = port == 0 ? FreePort() : port;
             process = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(App.Dir, "RadarSim.exe") + "\" " + Port)
             {
                 UseShellExecute = false,

@@ -28,7 +28,8 @@ namespace SecureRadar.Tests
         {
             using (Radar radar = new Radar())
             {
-                Form1 form = Zones.Connect(radar);
+                // Raw frames are shown in professional mode, which shows the raw-data panel.
+                Form1 form = Zones.Connect(radar, BLL.Authority.PermissionLevel.专业模式);
                 RadarZone polar = Reflect.Get<RadarZone>(form, "polar");
                 GridView view = Reflect.Get<GridView>(form, "gridView9");
                 Assert.True(Ui.WaitFor(() => view.RowCount == 3 && polar.Targets[1].Track.Count > 3));
@@ -158,6 +159,21 @@ namespace SecureRadar.Tests
                 Assert.True(Ui.WaitFor(() => Numbers(view).SequenceEqual(new[] { 1 })));
                 Assert.True(Zones.Comm(form).IsValidAlarmZone);
                 Zones.Disconnect(form);
+            }
+        }
+
+        [Fact]
+        public void DisconnectLeavesNoTargetsNorAlarm()
+        {
+            using (Radar radar = new Radar())
+            {
+                Form1 form = Zones.Connect(radar);
+                Ui.Run(() => Zones.Add(form, 1, 10, -45, 10, 45, 20, 45, 20, -45));
+                GridView view = Reflect.Get<GridView>(form, "gridView9");
+                Assert.True(Ui.WaitFor(() => view.RowCount == 3 && Reflect.Get<bool>(form, "isAlarming")));
+                Zones.Disconnect(form);
+                Assert.True(Ui.WaitFor(() => view.RowCount == 0 && !Reflect.Get<bool>(form, "isAlarming")));
+                Ui.Run(() => Assert.All(Reflect.Get<RadarZone>(form, "polar").Targets, t => Assert.Equal(0, t.Number)));
             }
         }
     }

@@ -2,9 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraSplashScreen;
 using Xunit;
 
 namespace SecureRadar.Tests
@@ -17,9 +19,13 @@ namespace SecureRadar.Tests
         /// <summary>
         /// Starts the program against the radar and connects it through the connect item.
         /// </summary>
-        public static Form1 Connect(Radar radar)
+        public static Form1 Connect(Radar radar, BLL.Authority.PermissionLevel level = BLL.Authority.PermissionLevel.普通模式)
         {
-            Form1 form = App.Start(radar.Configure);
+            Form1 form = App.Start(() =>
+            {
+                radar.Configure();
+                BLL.Authority.BLL_authority.SetAuthority(level);
+            });
             Ui.Run(() => Reflect.Handler(form, "BarButtonItem_Connect_ItemClick"));
             Assert.NotNull(Comm(form));
             return form;
@@ -286,14 +292,7 @@ namespace SecureRadar.Tests
                 Zones.OnRadar(form, 2, false, DEFENCE_AlARM.SHIELDING, 1, 1, 2, 1, 2, 2);
                 // A cleared zone (all points at the origin, disabled) is not listed.
                 Zones.OnRadar(form, 3, false, DEFENCE_AlARM.PROTECTION, 0, 0, 0, 0, 0, 0, 0, 0);
-                bool done = false;
-                Ui.Begin(() =>
-                {
-                    Reflect.Handler(form, "barButtonItem26_ItemClick");
-                    done = true;
-                });
-                Assert.Contains("是否读取所有防区", Ui.Click("Yes"));
-                Assert.True(Ui.WaitFor(() => done, 20000));
+                ReadAll(form);
                 Ui.Run(() =>
                 {
                     List<AlarmZone> zones = Zones.Of(form);
@@ -313,6 +312,48 @@ namespace SecureRadar.Tests
                     Reflect.Handler(form, "panelContainer2_Click");
                     Assert.Equal(Enumerable.Range(1, 8), Zones.Of(form).Select(z => z.Number));
                     Zones.DA(Zones.Of(form)[0], 5, 36.8699, 5, -36.8699, 10, 0);
+                });
+                Zones.Disconnect(form);
+            }
+        }
+
+        static void ReadAll(Form1 form)
+        {
+            bool done = false;
+            Ui.Begin(() =>
+            {
+                Reflect.Handler(form, "barButtonItem26_ItemClick");
+                done = true;
+            });
+            Assert.Contains("是否读取所有防区", Ui.Click("Yes"));
+            Assert.True(Ui.WaitFor(() => done, 20000));
+        }
+
+        [Fact]
+        public void FailedReadAllLeavesRadarCommandsWorking()
+        {
+            Form1 form;
+            int port;
+            using (Radar radar = new Radar())
+            {
+                form = Zones.Connect(radar);
+                port = radar.Port;
+            }
+            ReadAll(form);
+            Ui.Run(() =>
+            {
+                Assert.Equal("回读失败!", Reflect.Get<SplashScreenManager>(form, "splashScreenManager1").WaitFormCaption);
+                Assert.Equal("回读防区1失败！:雷达未回复", Reflect.Get<BarItem>(form, "barStaticInfo").Caption);
+            });
+            using (Radar radar = new Radar(port))
+            {
+                Zones.OnRadar(form, 1, true, DEFENCE_AlARM.PROTECTION, 3, 4, -3, 4, 0, 10);
+                ReadAll(form);
+                Assert.Equal(8, Regex.Matches(radar.Output, "read zone").Count);
+                Ui.Run(() =>
+                {
+                    Assert.Equal(new[] { 1 }, Zones.Of(form).Select(z => z.Number));
+                    Assert.Equal("开", Reflect.Get<Label>(form, "RadarInfo_lb_Enabled_1").Text);
                 });
                 Zones.Disconnect(form);
             }
