@@ -598,14 +598,14 @@ namespace SecureRadar
                 int height = pb_camera.Height;
                 // CopyFromScreen takes screen coordinates: the camera box's own corner on screen.
                 Point formPoint_camera = pb_camera.PointToScreen(new Point(0, 0));
-                Bitmap bitmap = new Bitmap(width, height);
-                Graphics g = Graphics.FromImage(bitmap);
-                // The copied region is exactly the same width and height as pb_camera.
-                g.CopyFromScreen(formPoint_camera, new Point(0, 0), new Size(width, height));
-                // The file format follows Bitmap.Save with no format argument. The bitmap itself
-                // is never disposed here, only the Graphics.
-                bitmap.Save(BMPfileName);
-                g.Dispose();
+                using (Bitmap bitmap = new Bitmap(width, height))
+                using (Graphics g = Graphics.FromImage(bitmap))
+                {
+                    // The copied region is exactly the same width and height as pb_camera.
+                    g.CopyFromScreen(formPoint_camera, new Point(0, 0), new Size(width, height));
+                    // The file format follows Bitmap.Save with no format argument.
+                    bitmap.Save(BMPfileName);
+                }
             }));
         }
 

@@ -52,8 +52,8 @@ namespace SecureRadar
                 }
                 else
                 {
-                    // Digits only, so signs and spaces are rejected before Convert.ToInt32.
-                    regex = new System.Text.RegularExpressions.Regex("^[0-9]\\d*$");
+                    // Digits only, 0-65535, so signs, spaces and overflow are rejected before Convert.ToInt32.
+                    regex = new System.Text.RegularExpressions.Regex("^0*([0-9]{1,4}|[1-5][0-9]{4}|6[0-4][0-9]{3}|65[0-4][0-9]{2}|655[0-2][0-9]|6553[0-5])$");
                     if (!regex.IsMatch(this.textEdit_Port.Text))
                     {
                         MessageBox.Show("Port格式错误!");

@@ -77,7 +77,7 @@ public class HikCamera : AbstractCamera
     public HikCamera(IntPtr _hwnd)
     {
         hwnd = _hwnd;
-        // isOpen is static, so constructing any HikCamera clears the flag for every instance.
+        // isOpen belongs to this camera; a new camera starts closed.
         isOpen = false;
         m_bInitSDK = CHCNetSDK.NET_DVR_Init();
         if (!m_bInitSDK)
@@ -134,7 +134,9 @@ public class HikCamera : AbstractCamera
             iLastErr = CHCNetSDK.NET_DVR_GetLastError();
             str = "NET_DVR_RealPlay_V40 failed, error code= " + iLastErr; //预览失败，输出错误号 failed to start live view, and output the error code.
             UpdateInfo(str);
-            // This exits while still logged in, because m_lUserID keeps the login result.
+            // The login is ended too, so a retry starts from a new login.
+            CHCNetSDK.NET_DVR_Logout(m_lUserID);
+            m_lUserID = -1;
             return false;
         }
         else
@@ -167,6 +169,7 @@ public class HikCamera : AbstractCamera
                 return false;
             }
             m_lUserID = -1;
+            isOpen = false;
         }
         else     
         {
@@ -324,10 +327,10 @@ public class HikCamera : AbstractCamera
     public double MinZoom { get { return _minZoom; } }
 
     /// <summary>
-    /// Static and shared across instances; see the constructor.
+    /// Set while this camera is logged in and previewing.
     /// </summary>
-    static bool isOpen;
-    public static bool IsOpen { get { return isOpen; } }
+    bool isOpen;
+    public bool IsOpen { get { return isOpen; } }
 
 
     override public bool GetCameraPos(out CameraPos pos)

@@ -134,6 +134,9 @@ namespace SecureRadar.Tests
             {
                 hc.DeinitCamera();
             }
+            // Once closed, the camera logs in anew: a wrong password is refused.
+            config.password = "bad";
+            Assert.False(hc.InitCamera(config));
         }
 
         [Fact]
