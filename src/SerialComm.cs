@@ -48,7 +48,7 @@ namespace SecureRadar
             {
                 byte[] tem_data = new byte[dataAvailable];
                 //将读到的数据放到data中
-                port.Read(tem_data, 0, dataAvailable);
+                dataAvailable = port.Read(tem_data, 0, dataAvailable);
 
                 ParseData(tem_data, dataAvailable);
             }
@@ -65,6 +65,8 @@ namespace SecureRadar
 				// Stale bytes are dropped before parsing resumes.
 				port.DiscardInBuffer();
 				port.DiscardOutBuffer();
+				// The constructor subscribed already: the handler is taken off first, so it runs once.
+				port.DataReceived -= new SerialDataReceivedEventHandler(RadarSerial_DataReceived);
 				port.DataReceived += new SerialDataReceivedEventHandler(RadarSerial_DataReceived);
 			}
 			catch(Exception e) 

@@ -35,7 +35,8 @@ namespace SecureRadar.BLL.PlayBack
 
         private void divideTargetBytes()
         {
-            targetList.Clear();
+            // A new list, so a playback still running keeps its own chunks.
+            targetList = new List<byte[]>();
             // Bytes after the last full 100 are dropped. A 250-byte file gives 2 chunks.
             for (int i = 100; i <= targetBytes.Length; i = i + 100)
             {
@@ -48,12 +49,17 @@ namespace SecureRadar.BLL.PlayBack
 
         private void TimingDataToAnalyse()
         {
-            for (int i = 0; i < targetList.Count; i++)
+            // The chunks, parser and report this playback started with; a later StartPlayBack
+            // changes the fields, not these.
+            List<byte[]> chunks = targetList;
+            AnalyseDataDelegate analyse = analyseData;
+            UpdateReceive report = update;
+            for (int i = 0; i < chunks.Count; i++)
             {
-                analyseData.Invoke(targetList[i]);
+                analyse.Invoke(chunks[i]);
                 // update must be set before StartPlayBack. It receives the chunk index in all
                 // three arguments.
-                update((ulong)i, i, i);
+                report((ulong)i, i, i);
                 Thread.Sleep(sendInterval);
             }
         }

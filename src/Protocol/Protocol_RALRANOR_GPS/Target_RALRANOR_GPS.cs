@@ -158,8 +158,9 @@ namespace SecureRadar.Protocol.Protocol_RALRANOR_GPS
         /// <param name="alti">高度</param>
         public void GetLatLngAlti(byte[] bytes, int start, out double lat, out byte lat_flag, out double lng, out byte lng_flag, out double alti)
         {
-            GetBCDValue(bytes, start, out lng, out lat_flag);
-            GetBCDValue(bytes, start + 4, out lat, out lng_flag);
+            // Each block's sign flag goes with that block's value.
+            GetBCDValue(bytes, start, out lng, out lng_flag);
+            GetBCDValue(bytes, start + 4, out lat, out lat_flag);
             // This BCD form reads altitude high byte first, the reverse of GetLatLngAngle.
             alti = (bytes[start + 8] << 8) + bytes[start + 9];
             alti = alti / 10;
@@ -176,7 +177,7 @@ namespace SecureRadar.Protocol.Protocol_RALRANOR_GPS
             firstflag = 0;
             // The top bit of the first byte is the sign flag. It is removed before the BCD digits
             // are read, so the flag is kept only in firstflag.
-            if (bytes[start] > 128)
+            if (bytes[start] >= 128)
             {
                 firstflag = 1;
             }
@@ -213,7 +214,8 @@ namespace SecureRadar.Protocol.Protocol_RALRANOR_GPS
             str += strs[1].ToCharArray()[1].ToString();
             str += strs[2];
             str += strs[3];
-            value = Double.Parse(str);
+            // The text always has a dot, whatever the culture.
+            value = Double.Parse(str, System.Globalization.CultureInfo.InvariantCulture);
         }
     }
 }
