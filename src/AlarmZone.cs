@@ -234,7 +234,8 @@ namespace SecureRadar
         // zone의 작성 상태를 true로 한다
         public void Start() { if (!isStart) { Clear(); } isStart = true; }
         // zone zone의 작성 상태를 false로 한다
-        public void Stop() { isStart = false; end = vetex[vetex.Length-2]; }
+        // A zone stopped before its first point has no polygon, so End is left as it was.
+        public void Stop() { isStart = false; if (vetex != null) { end = vetex[vetex.Length-2]; } }
         // point가 zone 폴리곤 안에 있는지 점검
         public bool Contain(PointF _pt)
         {
@@ -245,10 +246,12 @@ namespace SecureRadar
             // End affects the result.
             if (vetex != null && !isStart)
             {
-                GraphicsPath pathAlarm = new GraphicsPath();
-                pathAlarm.AddPolygon(vetex);
-                if (pathAlarm.IsVisible(pt))
-                    isContain = true;
+                using (GraphicsPath pathAlarm = new GraphicsPath())
+                {
+                    pathAlarm.AddPolygon(vetex);
+                    if (pathAlarm.IsVisible(pt))
+                        isContain = true;
+                }
             }
             return isContain;
         }

@@ -42,9 +42,12 @@ namespace SecureRadar
                 {
                     if (DevExpress.XtraEditors.XtraMessageBox.Show("该雷达防区将覆盖本地重复防区?", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
-                        // Removing inside the forward loop shifts later items down by one, so the
-                        // item after a removed one is not checked in this pass.
+                        // Removing shifts later items down by one: the focused position and the loop
+                        // follow them, so the next item and the focused zone are still checked.
                         lstAZ.Remove(lstAZ[i]);
+                        if (i < index)
+                            index--;
+                        i--;
                         UpdateRadarSlip(lstAZ);
                     }
                 }
@@ -182,9 +185,12 @@ namespace SecureRadar
                 DevExpress.XtraEditors.XtraMessageBox.Show("不可删除区域为0的防区！", "提示");
                 return;
             }
+            // The ID is read before the loop: once the focused row is removed, the grid row at
+            // index is another zone.
+            int id = Convert.ToInt32(this.gridView11.GetRowCellValue(index, "ID"));
             for (int i = 0; i < lstAZ.Count; i++)
             {
-                if (lstAZ[i].Number == Convert.ToInt32(this.gridView11.GetRowCellValue(index, "ID")))
+                if (lstAZ[i].Number == id)
                 {
                     //清除
                     List<PointF> vertex = new List<PointF>();
@@ -199,9 +205,10 @@ namespace SecureRadar
                         iComm.SetDefence((DEFENCES)lstAZ[i].Number, vertex, this.lstAZ[i].IsAlarm == false ? DEFENCE_AlARM.clear : DEFENCE_AlARM.banned);
                         iComm.EnableDefence((DEFENCES)lstAZ[i].Number, false);
                     }
-                    // The list is changed inside the loop, so after a removal the next item is
-                    // skipped; the list is saved after each removal.
+                    // The list is changed inside the loop, so after a removal the loop steps back
+                    // to the item that moved into place; the list is saved after each removal.
                     lstAZ.Remove(lstAZ[i]);
+                    i--;
                     UpdateRadarSlip(lstAZ);
                     SaveAlarmZone(lstAZ);
                 }

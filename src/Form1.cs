@@ -964,7 +964,8 @@ namespace SecureRadar
                     Y = pfs[index].Y;
                     pos[index] = new DA_Point();
                     // A Y of nearly zero is replaced with 1, so the point (0,0) becomes (0,1) and
-                    // is caught by the check below as an unset point.
+                    // is caught by the check below as an unset point; other points are converted
+                    // as received, so (5,0) is 90°.
                     if (Math.Abs(Y) < 1e-06)
                         Y = 1f;
                     if (X == 0 && Y == 1)
@@ -978,11 +979,11 @@ namespace SecureRadar
                         // Cartesian to polar, with the angle measured from the +Y axis and made
                         // negative for X < 0. For example, (3,4) gives distance 5 and angle
                         // acos(4/5) ≈ 36.87°, while (-3,4) gives -36.87°.
-                        pos[index].distance = Math.Sqrt(X * X + Y * Y);
+                        pos[index].distance = Math.Sqrt(X * X + pfs[index].Y * pfs[index].Y);
                         if (pfs[index].X < 0)
-                            pos[index].angle = -Math.Acos(Y / pos[index].distance) * 180.0 / Math.PI;
+                            pos[index].angle = -Math.Acos(pfs[index].Y / pos[index].distance) * 180.0 / Math.PI;
                         else
-                            pos[index].angle = (Math.Acos(Y / pos[index].distance)) * 180.0 / Math.PI;
+                            pos[index].angle = (Math.Acos(pfs[index].Y / pos[index].distance)) * 180.0 / Math.PI;
                         _isEnterCoordZero = false;
                     }
                 }
@@ -1024,9 +1025,10 @@ namespace SecureRadar
             else
             {
                 // No data but a reply with state 0 means the zone exists and has no boundary, so
-                // an empty entry is still listed.
+                // an empty entry is still listed, disabled and in protection mode.
                 if ((iComm.ResponseStatus) && (iComm.GetStateFlag == 0))
                 {
+                    di = new DefenceInfo();
                     var az = new AlarmZone(polar);
                     az.Clear();          //清空 队列
                     az.Number = _zone_num;
@@ -1326,11 +1328,11 @@ namespace SecureRadar
                     float _x = fs[j].X;
                     float _y = fs[j].Y;
                     dis[j] = new DA_Point();
-                    // Here the range is computed before Y is replaced, so the origin gets distance
-                    // 0 and angle 0 instead of being treated as (0,1).
+                    // Here the range is computed first and a Y of nearly zero is taken as 0, so the
+                    // origin gets distance 0 and angle 0, and (0.5,0) is 90°.
                     dis[j].distance = Math.Sqrt(_x * _x + _y * _y);
                     if (Math.Abs(_y) < 1e-06)
-                        _y = 1f;
+                        _y = 0f;
                     if (_x < 0)
                     {
                         if (dis[j].distance == 0)
@@ -1380,6 +1382,8 @@ namespace SecureRadar
             {
                 if ((iComm.ResponseStatus) && (iComm.GetStateFlag == 0))
                 {
+                    // No boundary data: the zone is taken as empty, disabled and in protection mode.
+                    di = new DefenceInfo();
                     splashScreenManager1.SetWaitFormCaption("回读成功!");
                     splashScreenManager1.SetWaitFormDescription("");
                     foreach (var item in lstAZ)
@@ -1591,15 +1595,17 @@ namespace SecureRadar
             for (int i = 0; i < lstAZ.Count; i++)
             {
                 // Another entry with the same zone number can be removed, after the user confirms,
-                // before the row is sent. The list is then re-sorted and rebound, which shifts row
-                // indexes while this loop is still running.
+                // before the row is sent. The row and the loop follow the items that move down;
+                // the list is re-sorted once the loop is done.
                 if (lstAZ[i].Number == Convert.ToInt32(gridView11.GetRowCellValue(RowHandle, "ID")) && i != RowHandle)
                 {
                     if (XtraMessageBox.Show("该雷达防区将覆盖本地重复防区?", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
                         tmp_zone = lstAZ[i].Number;
                         lstAZ.Remove(lstAZ[i]);
-                        lstAZ = lstAZ.OrderBy(f => f.Number).ToList();
+                        if (i < RowHandle)
+                            RowHandle--;
+                        i--;
                         UpdateRadarSlip(lstAZ);
                         isHasSameZone = true;
                         gridControl9.Refresh();
@@ -1612,6 +1618,8 @@ namespace SecureRadar
             }
             if (isHasSameZone)
             {
+                lstAZ = lstAZ.OrderBy(f => f.Number).ToList();
+                UpdateRadarSlip(lstAZ);
                 // The pause gives the grid time to apply the rebinding that was sent with
                 // BeginInvoke before the rows are scanned by zone number.
                 System.Threading.Thread.Sleep(500);

@@ -156,9 +156,8 @@ namespace SecureRadar
             origin.Y = MARGIN / 2;
 
             center.X = origin.X + length / 2;
-            // Update places the centre 26 pixels above the bottom instead of 80, so the picture
-            // moves once the first resize happens.
-            center.Y = cvHeight - 80;
+            // 26 pixels above the bottom, where Update places it too.
+            center.Y = cvHeight - 26;
 
             this.Range = 400.0f;
 

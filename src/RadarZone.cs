@@ -205,7 +205,7 @@ namespace SecureRadar
 
 			//Draw Polar System 
 			//===========================
-			Pen pen = new Pen(new SolidBrush(Color.FromArgb(82,240,255,255)));
+			Pen pen = new Pen(Color.FromArgb(82,240,255,255));
 			pen.Width = 1.5f;
 			
 			//Draw Arc every meter 
@@ -231,13 +231,14 @@ namespace SecureRadar
                 // F0 rounds to whole metres: with range 12 the rings at 1.2, 2.4 and 3.6 m read
                 // 1m, 2m and 4m.
                 string str = string.Format("{0:F0}m", i * scale);
-                g.DrawString(str, font, new SolidBrush(Color.Silver), p_left);
-                g.DrawString(str, font, new SolidBrush(Color.Silver), p_right);
+                g.DrawString(str, font, Brushes.Silver, p_left);
+                g.DrawString(str, font, Brushes.Silver, p_right);
 			}
 
             Rectangle r1 = new Rectangle((int)(center.X - range * pm_x), (int)(center.Y - range * pm_y), (int)(2 * range * pm_x), (int)(2 * range * pm_y));
 
-            g.FillPie(new SolidBrush(Color.FromArgb(24, 135, 206, 250)), r1, s_angle, angle);
+            using (SolidBrush sector = new SolidBrush(Color.FromArgb(24, 135, 206, 250)))
+                g.FillPie(sector, r1, s_angle, angle);
             g.DrawLine(pen, center, p_rin);
             g.DrawLine(pen, center, p_lin);
 
@@ -246,8 +247,9 @@ namespace SecureRadar
 			g.DrawLine(pen, center, p_center);
 			
             //Radar center
-            g.FillEllipse(new SolidBrush(Color.FromArgb(0, 153, 255)), center.X - 5, center.Y - 5, 10, 10);
-            g.FillEllipse(new SolidBrush(Color.Red), center.X - 2, center.Y - 2, 4, 4);
+            using (SolidBrush dot = new SolidBrush(Color.FromArgb(0, 153, 255)))
+                g.FillEllipse(dot, center.X - 5, center.Y - 5, 10, 10);
+            g.FillEllipse(Brushes.Red, center.X - 2, center.Y - 2, 4, 4);
 
             // Five concentric arcs with radii 8 to 20 px span 240° to 300°, 60° centred on north,
             // turned by rotate.
@@ -278,7 +280,10 @@ namespace SecureRadar
 		
 		public void Draw(Graphics g) {
             // Graphics.Transform returns a copy, so inverting it leaves g unchanged. The inverse
-            // maps device points back into zone coordinates and is refreshed on every paint.
+            // maps device points back into zone coordinates and is refreshed on every paint; the
+            // previous one is disposed.
+            if (_matrix != null)
+                _matrix.Dispose();
             _matrix = g.Transform;
             _matrix.Invert();
 			DrawZone(g);
@@ -371,14 +376,14 @@ namespace SecureRadar
         /// <summary>
         /// Treats the inputs as perpendicular metre offsets, the first toward north and the second
         /// to the right, then turns them by rotate. (3, 4) gives _d = 5 at 53.13°, which is 4·pm_x
-        /// right and 3·pm_y up.
+        /// right and 3·pm_y up; (-3, 4) is 4·pm_x right and 3·pm_y down, (0, 0) the centre.
         /// </summary>
         public PointF ConverToPos2(double _distance, double _angle)
         {
             float x, y, hDis, vDis;
 
             double _d = Math.Sqrt(_distance * _distance + _angle * _angle);
-            double _angle2 = (Math.Atan(_angle / _distance) * 180.0 / Math.PI) + rotate;
+            double _angle2 = (Math.Atan2(_angle, _distance) * 180.0 / Math.PI) + rotate;
 
             hDis = (float)(pm_x * _d * Math.Sin(_angle2 * Math.PI / 180.0));//中心点距离		
             vDis = (float)(pm_y * _d * Math.Cos(_angle2 * Math.PI / 180.0));

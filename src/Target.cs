@@ -151,7 +151,8 @@ namespace SecureRadar
             r_step = pointSize / 3;
         }
 
-        int tr;
+        // The blink ring starts opaque.
+        int tr = 255;
         int radius;
         int r_step;
 		//初始化目标数据
@@ -165,6 +166,10 @@ namespace SecureRadar
             fontFamily = new FontFamily("Consolas");
             font = new Font(fontFamily, 8, FontStyle.Regular);
 
+            pointSize = 5;
+            radius = pointSize / 2;
+            r_step = pointSize / 3;
+
             // person.png is resolved against the current directory and read on every construction.
             // A missing file throws.
             Image myImg = System.Drawing.Image.FromFile(@"person.png");
@@ -172,6 +177,7 @@ namespace SecureRadar
             Image.GetThumbnailImageAbort myCallback = new Image.GetThumbnailImageAbort(ThumbnailCallback);
             
             myThumbnail = myImg.GetThumbnailImage(30, 30, myCallback, IntPtr.Zero);
+            myImg.Dispose();
         }
         //添加新的点
         public void AddPos(double Distance, double Angle)
@@ -270,6 +276,7 @@ namespace SecureRadar
                 // then restarts.
                 SolidBrush sb1 = new SolidBrush(Color.FromArgb(tr, sb.Color.R, sb.Color.G, sb.Color.B));
                 g.FillEllipse(sb1, new RectangleF(cPos.X - radius / 2, cPos.Y - radius / 2, radius, radius));
+                sb1.Dispose();
                 radius += r_step;
                 tr -= 20;
                 if (tr < 0)

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -77,6 +78,19 @@ namespace SecureRadar.Tests
                 Assert.Equal(whole, Parse(out errors, data.Take(cut).ToArray(), data.Skip(cut).ToArray()));
                 Assert.Equal(0, errors);
             }
+        }
+
+        [Fact]
+        public void TargetsBehindAndAtTheRadarArePlacedWhereTheyAre()
+        {
+            // 10 px a metre, the radar at (200, 200).
+            RadarZone polar = new RadarZone(40, 120, 400, 400) { Center = new Point(200, 200) };
+            CommInterface comm = (CommInterface)Activator.CreateInstance(typeof(Form1).Assembly.GetType("SecureRadar.BLL.PlayBack.PureComm"), true);
+            comm.ATarget = Enumerable.Range(0, 3).Select(i => new Target(polar)).ToArray();
+            byte[] frame = TargetFrame(1, 5, 126.87, 2, 0, 0);
+            comm.ParseData(frame, frame.Length);
+            // 5 m at 126.87° is 4 m right and 3 m behind; a target at the radar is at its centre.
+            Assert.Equal(new[] { 240f, 230f, 200f, 200f }, comm.ATarget.Skip(1).SelectMany(t => new[] { t.CPos.X, t.CPos.Y }).Select(v => (float)Math.Round(v)));
         }
 
         [Fact]

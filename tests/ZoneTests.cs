@@ -201,6 +201,10 @@ namespace SecureRadar.Tests
             RadarZone polar = new RadarZone(60, 120, 400, 400) { Center = new Point(200, 380) };
             AlarmZone az = new AlarmZone(polar);
             Assert.False(az.Contain(new PointF(150, 150)));
+            // Stopped before its first point: no polygon, no hit.
+            az.Start();
+            az.Stop();
+            Assert.False(az.Contain(new PointF(150, 150)));
             az.Start();
             foreach (Point p in new[] { new Point(100, 100), new Point(200, 100), new Point(200, 200), new Point(100, 200) })
             {
@@ -226,6 +230,18 @@ namespace SecureRadar.Tests
                 Zones.Points(di.boundaries, 3, 4, -3, 4, 0, 10);
                 Assert.Equal(1, di.enable);
                 Assert.Equal(DEFENCE_AlARM.PROTECTION, di.alarm_mode);
+                // A confirmed local duplicate before the row goes, and only the row's zone is written.
+                Zones.OnRadar(form, 5, true, DEFENCE_AlARM.PROTECTION, 1, 1, 2, 1, 2, 2);
+                Ui.Run(() =>
+                {
+                    Zones.Add(form, 3, 5, 0, 5, 30, 8, 10);
+                    Zones.Add(form, 3, 5, 36.8699, 5, -36.8699, 10, 0);
+                    Zones.Add(form, 5, 20, 0, 20, 30, 30, 10);
+                });
+                Press(form, 2, "gridColumn_Set");
+                Zones.Points(Zones.Read(form, 3).boundaries, 3, 4, -3, 4, 0, 10);
+                Zones.Points(Zones.Read(form, 5).boundaries, 1, 1, 2, 1, 2, 2);
+                Ui.Run(() => Assert.Equal(new[] { 1, 3, 5 }, Zones.Of(form).Select(z => z.Number)));
                 // Zone 0 is refused before the radar is asked.
                 Ui.Run(() =>
                 {
@@ -245,8 +261,13 @@ namespace SecureRadar.Tests
             {
                 Form1 form = Zones.Connect(radar);
                 Zones.OnRadar(form, 2, false, DEFENCE_AlARM.SHIELDING, 3, 4, -3, 4, 0, 0);
-                Ui.Run(() => Zones.Add(form, 2, 20, 0, 20, 30, 30, 10));
-                Zones.Click(form, 0, "gridColumn_Read");
+                // A local duplicate before the row goes once confirmed, and the row is read back.
+                Ui.Run(() =>
+                {
+                    Zones.Add(form, 2, 30, 0, 30, 20, 40, 10);
+                    Zones.Add(form, 2, 20, 0, 20, 30, 30, 10);
+                });
+                Press(form, 1, "gridColumn_Read");
                 Ui.Run(() =>
                 {
                     AlarmZone az = Zones.Of(form).Single();
@@ -315,6 +336,21 @@ namespace SecureRadar.Tests
                 });
                 Zones.Disconnect(form);
             }
+        }
+
+        /// <summary>
+        /// Presses a zone button that first asks to drop a local duplicate, answers yes, waits for the handler.
+        /// </summary>
+        static void Press(Form1 form, int row, string column)
+        {
+            bool done = false;
+            Ui.Begin(() =>
+            {
+                Zones.Press(form, row, column);
+                done = true;
+            });
+            Assert.Contains("该雷达防区将覆盖本地重复防区", Ui.Click("Yes"));
+            Assert.True(Ui.WaitFor(() => done, 10000));
         }
 
         static void ReadAll(Form1 form)
