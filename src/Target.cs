@@ -166,9 +166,7 @@ namespace SecureRadar
             fontFamily = new FontFamily("Consolas");
             font = new Font(fontFamily, 8, FontStyle.Regular);
 
-            pointSize = 5;
-            radius = pointSize / 2;
-            r_step = pointSize / 3;
+            PointSize = 5;
 
             // person.png is resolved against the current directory and read on every construction.
             // A missing file throws.

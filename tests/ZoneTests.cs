@@ -339,30 +339,31 @@ namespace SecureRadar.Tests
         }
 
         /// <summary>
-        /// Presses a zone button that first asks to drop a local duplicate, answers yes, waits for the handler.
+        /// Runs a handler that first asks a yes/no question, answers yes, waits for the handler.
         /// </summary>
-        static void Press(Form1 form, int row, string column)
+        static void Yes(Action handler, string question, int ms)
         {
             bool done = false;
             Ui.Begin(() =>
             {
-                Zones.Press(form, row, column);
+                handler();
                 done = true;
             });
-            Assert.Contains("该雷达防区将覆盖本地重复防区", Ui.Click("Yes"));
-            Assert.True(Ui.WaitFor(() => done, 10000));
+            Assert.Contains(question, Ui.Click("Yes"));
+            Assert.True(Ui.WaitFor(() => done, ms));
+        }
+
+        /// <summary>
+        /// Presses a zone button that first asks to drop a local duplicate.
+        /// </summary>
+        static void Press(Form1 form, int row, string column)
+        {
+            Yes(() => Zones.Press(form, row, column), "该雷达防区将覆盖本地重复防区", 10000);
         }
 
         static void ReadAll(Form1 form)
         {
-            bool done = false;
-            Ui.Begin(() =>
-            {
-                Reflect.Handler(form, "barButtonItem26_ItemClick");
-                done = true;
-            });
-            Assert.Contains("是否读取所有防区", Ui.Click("Yes"));
-            Assert.True(Ui.WaitFor(() => done, 20000));
+            Yes(() => Reflect.Handler(form, "barButtonItem26_ItemClick"), "是否读取所有防区", 20000);
         }
 
         [Fact]
