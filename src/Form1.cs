@@ -731,7 +731,7 @@ namespace SecureRadar
                     // Bearing is measured from straight ahead and falls within -90..90 degrees.
                     // For example, angle 3 and distance 4 give atan(3/4) ≈ 36.87°, and the range
                     // works out to 5.
-                    _angle = Math.Atan(iComm.Lock_Target.angle / iComm.Lock_Target.distance) * 180 / 3.141592653589793;
+                    _angle = Math.Atan(iComm.Lock_Target.angle / iComm.Lock_Target.distance) * 180 / Math.PI;
                     distance = Math.Sqrt(iComm.Lock_Target.distance * iComm.Lock_Target.distance + iComm.Lock_Target.angle * iComm.Lock_Target.angle);
                     // Zoom scales linearly with forward range. For example, distance 50, MaxZoom
                     // 30 and max_distance 300 give zoom 5.
@@ -739,14 +739,14 @@ namespace SecureRadar
                 }
                 else
                 {
-                    _angle = Math.Atan(lock_target.Angle / lock_target.Distance) * 180 / 3.141592653589793;
+                    _angle = Math.Atan(lock_target.Angle / lock_target.Distance) * 180 / Math.PI;
                     distance = Math.Sqrt(lock_target.Distance * lock_target.Distance + lock_target.Angle * lock_target.Angle);
                     _follow_zoom = (lock_target.Distance * hc.MaxZoom) / max_distance;
                 }
                 // This is a dead band that gets narrower as the target moves away. The +1 keeps
                 // the divisor above zero at range 0. For example, L = 2 and distance 5 give
                 // atan(2/6) ≈ 18.43°, so smaller bearing changes do not move the camera.
-                theta = Math.Atan(L / (distance + 1)) * 180 / 3.141592653589793;
+                theta = Math.Atan(L / (distance + 1)) * 180 / Math.PI;
                 if (Math.Abs((_angle - _last_angle)) > theta)
                 {
                     // _zero_offset is the pan reading that counts as "straight ahead". One wrap
@@ -872,8 +872,7 @@ namespace SecureRadar
             if (hc != null)
             {
                 CameraPos cp = new CameraPos();
-                var flag = hc.GetCameraPos(out cp);
-                if (flag)
+                if (hc.GetCameraPos(out cp))
                 {
                     _zero_offset = cp.pan;
                     Properties.Settings.Default.cameraZero = _zero_offset;
@@ -1548,9 +1547,8 @@ namespace SecureRadar
             {
                 return;
             }
-            var VaryDraw = lstAZ;
             int jj = 0;
-            foreach (var item in VaryDraw)
+            foreach (var item in lstAZ)
             {
                 if (item.IsSelected)
                 {

@@ -340,8 +340,6 @@ public class HikCamera : AbstractCamera
         if (!isOpen)
             return false;
 
-        double pan, tilt, pixSize;
-
         uint dwReturn = 0;
 
         CHCNetSDK.NET_DVR_PTZPOS ptzPos = new CHCNetSDK.NET_DVR_PTZPOS();
@@ -364,12 +362,9 @@ public class HikCamera : AbstractCamera
             CHCNetSDK.NET_DVR_PTZPOS m_struPtzSetPos = (CHCNetSDK.NET_DVR_PTZPOS)Marshal.PtrToStructure(ptrCfg, typeof(CHCNetSDK.NET_DVR_PTZPOS));
 
             // Decode example: raw 0x1234 → "1234" → 1234 → 123.4°.
-            pan = Convert.ToUInt16(Convert.ToString(m_struPtzSetPos.wPanPos, 16)) / 10.0;
-            pos.pan = pan;
-            tilt = Convert.ToUInt16(Convert.ToString(m_struPtzSetPos.wTiltPos, 16)) / 10.0;
-            pos.tilt = tilt;
-            pixSize = Convert.ToUInt16(Convert.ToString(m_struPtzSetPos.wZoomPos, 16)) / 10.0;
-            pos.len = pixSize;
+            pos.pan = Convert.ToUInt16(Convert.ToString(m_struPtzSetPos.wPanPos, 16)) / 10.0;
+            pos.tilt = Convert.ToUInt16(Convert.ToString(m_struPtzSetPos.wTiltPos, 16)) / 10.0;
+            pos.len = Convert.ToUInt16(Convert.ToString(m_struPtzSetPos.wZoomPos, 16)) / 10.0;
 
             Marshal.FreeHGlobal(ptrCfg);
             return true;

@@ -160,7 +160,7 @@ namespace SecureRadar
         {
             this.polar = polar;
             IsTrack = false;
-            cPos = (PointF)polar.ConverToPos(Distance, Angle);
+            cPos = polar.ConverToPos(Distance, Angle);
             track = new List<PointF>();
             dtrack = new List<Position>();
             fontFamily = new FontFamily("Consolas");

@@ -305,7 +305,7 @@ namespace SecureRadar.BLL.Protocol
             const int targetRecordLength = 48;
             List<Target_RALRANOR_GPS> tarList = new List<Target_RALRANOR_GPS>();
             mask = new int[256];
-            long last = Math.Min((long)end, bytes.Length - 1L);
+            long last = Math.Min(end, bytes.Length - 1L);
             // The fixed header runs from start to start+31. A shorter buffer or a negative start
             // returns an empty array.
             if (start < 0 || start + 31L > last)
