@@ -12,7 +12,7 @@ using Xunit;
 namespace SecureRadar.Tests
 {
     /// <summary>
-    /// J19-J21: the camera (the CHCNetSDK stand-in, admin / 12345) from the ribbon, and camera follow.
+    /// The camera (the CHCNetSDK stand-in, admin / 12345) from the ribbon, and camera follow.
     /// </summary>
     public class CameraTests
     {

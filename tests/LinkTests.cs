@@ -15,7 +15,7 @@ using Xunit;
 namespace SecureRadar.Tests
 {
     /// <summary>
-    /// The radar link: CommInterface's parser and commands, and Form1's link and radar command items (J2, J3, J14-J18).
+    /// The radar link: CommInterface's parser and commands, and Form1's link and radar command items.
     /// </summary>
     public class LinkTests
     {

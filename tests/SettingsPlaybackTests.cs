@@ -18,7 +18,7 @@ using Xunit;
 namespace SecureRadar.Tests
 {
     /// <summary>
-    /// J22 language, J23 authority, J24 playback.
+    /// Language, authority and playback.
     /// </summary>
     public class SettingsPlaybackTests
     {
